@@ -1,6 +1,5 @@
 using System;
 using ILRuntime.Runtime.Enviorment;
-using JEngine.Core;
 using JEngine.Helper;
 using LitJson;
 using ProtoBuf;

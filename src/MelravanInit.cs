@@ -9,7 +9,7 @@ using UnityEngine.Events;
 /// <summary>
 /// Connects SDK core startup, A/B config, OAID and push callbacks to logging and MelravanMgr.
 /// </summary>
-public class MelravanInit:Singeton<MelravanInit>
+public class MelravanInit:Singleton<MelravanInit>
 {
     /// <summary>
     /// 初始化SDK

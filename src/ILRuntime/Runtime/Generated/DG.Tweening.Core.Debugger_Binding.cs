@@ -9,7 +9,6 @@ using ILRuntime.Runtime.Enviorment;
 using ILRuntime.Runtime.Intepreter;
 using ILRuntime.Runtime.Stack;
 using ILRuntime.Runtime;
-using ILRuntime.Reflection;
 using ILRuntime.CLR.TypeSystem;
 using ILRuntime.CLR.Method;
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// 技能类型
+/// </summary>
+public enum SkillType
+{
+    Normal,
+}

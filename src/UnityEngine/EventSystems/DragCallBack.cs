@@ -1,0 +1,4 @@
+namespace UnityEngine.EventSystems
+{
+    public delegate void DragCallBack(PointerEventData eventData);
+}
