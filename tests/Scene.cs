@@ -23,7 +23,7 @@ public abstract class Scene : IDisposable
 
     protected string Log => log.ToString();
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         Console.SetOut(console);
         Engine.Unload();
