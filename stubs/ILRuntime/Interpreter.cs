@@ -52,13 +52,9 @@ namespace ILRuntime.Runtime.Stack
                     esp->ObjectType = ObjectTypes.Float;
                     *(float*)&esp->Value = f;
                     break;
-                case int _:
-                case short _:
-                case ushort _:
-                case byte _:
-                case System.Enum _:
+                case int n:
                     esp->ObjectType = ObjectTypes.Integer;
-                    esp->Value = System.Convert.ToInt32(value);
+                    esp->Value = n;
                     break;
                 default:
                     esp->ObjectType = ObjectTypes.Object;

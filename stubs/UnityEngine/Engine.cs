@@ -192,9 +192,7 @@ namespace UnityEngine
                 var field = asset.GetType().GetField(pair.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 if (field is null) continue;
                 var type = field.FieldType;
-                object value = type == typeof(bool) ? pair.Value != "0"
-                    : type.IsEnum ? Enum.ToObject(type, int.Parse(pair.Value))
-                    : Convert.ChangeType(pair.Value, type, CultureInfo.InvariantCulture);
+                object value = type == typeof(bool) ? pair.Value != "0" : Convert.ChangeType(pair.Value, type, CultureInfo.InvariantCulture);
                 field.SetValue(asset, value);
             }
             return asset;

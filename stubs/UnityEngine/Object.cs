@@ -56,10 +56,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -99,17 +95,6 @@ namespace UnityEngine
         {
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
-            if (c is RectTransform rt)
-            {
-                // Unity turns the Transform into a RectTransform, keeping its place.
-                var old = transform;
-                components.Remove(old);
-                AttachTransform(rt);
-                rt.localPosition = old.localPosition;
-                rt.SetParent(old.parent, false);
-                foreach (var child in old.children.ToArray()) child.SetParent(rt, false);
-                return rt;
-            }
             components.Add(c);
             if (activeInHierarchy && c is Behaviour b) b.Wake();
             return c;
@@ -200,36 +185,20 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public string tag
-        {
-            get => gameObject.tag;
-            set => gameObject.tag = value;
-        }
+        public string tag => gameObject.tag;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     public class Behaviour : Component
     {
-        bool m_Enabled = true;
         internal bool awoken, onEnableCalled, started;
 
-        public bool enabled
-        {
-            get => m_Enabled;
-            set
-            {
-                if (m_Enabled == value) return;
-                m_Enabled = value;
-                if (!gameObject.activeInHierarchy) return;
-                if (value) Wake();
-                else Sleep();
-            }
-        }
+        public bool enabled { get; } = true;
 
-        public bool isActiveAndEnabled => m_Enabled && !destroyed && gameObject.activeInHierarchy;
+        public bool isActiveAndEnabled => enabled && !destroyed && gameObject.activeInHierarchy;
 
-        // Awake once, when the component first becomes active; OnEnable each time it is enabled.
+        // Awake once, when the component first becomes active; OnEnable each time it becomes active.
         internal void Wake()
         {
             if (!awoken)
@@ -237,7 +206,7 @@ namespace UnityEngine
                 awoken = true;
                 Engine.Call(this, "Awake");
             }
-            if (m_Enabled && !onEnableCalled && !destroyed)
+            if (enabled && !onEnableCalled && !destroyed)
             {
                 onEnableCalled = true;
                 Engine.Call(this, "OnEnable");
@@ -259,7 +228,5 @@ namespace UnityEngine
     public class ScriptableObject : Object
     {
         public static ScriptableObject CreateInstance(Type type) => (ScriptableObject)Activator.CreateInstance(type, true);
-
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
     }
 }

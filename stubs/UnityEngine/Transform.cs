@@ -27,13 +27,7 @@ namespace UnityEngine
 
         public Vector3 localScale { get; set; } = Vector3.one;
 
-        public Transform parent
-        {
-            get => m_Parent;
-            set => SetParent(value);
-        }
-
-        public void SetParent(Transform parent) => SetParent(parent, true);
+        public Transform parent => m_Parent;
 
         public void SetParent(Transform parent, bool worldPositionStays)
         {

@@ -52,7 +52,6 @@ namespace UnityEngine.EventSystems
         {
             Left = 0,
             Right = 1,
-            Middle = 2,
         }
 
         public InputButton button;
@@ -128,11 +127,7 @@ namespace UnityEngine.UI
 
     public enum CanvasUpdate
     {
-        Prelayout = 0,
-        Layout = 1,
         PostLayout = 2,
-        PreRender = 3,
-        LatePreRender = 4,
     }
 
     public interface ICanvasElement
@@ -220,7 +215,6 @@ namespace UnityEngine.UI
         public enum FitMode
         {
             Unconstrained = 0,
-            MinSize = 1,
             PreferredSize = 2,
         }
 
