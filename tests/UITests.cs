@@ -199,6 +199,27 @@ public class UITests : Scene
     }
 
     [Fact]
+    public void ScrollStartsANewListFromRowZeroEachTimeItemNumIsSet()
+    {
+        MakeScroll();
+        Drag(1200, 60, 30);
+        Engine.Run(0.5f);
+        // A shorter list, dragged past its end, springs back to its top; a longer one scrolls on.
+        foreach (var (count, visible) in new[] { (2, new[] { 0, 1 }), (30, new[] { 17, 18, 19, 20 }) })
+        {
+            reported.Clear();
+            scroll.ItemNum = count;
+            Engine.Run(0.1f);
+            // The new rows are reported from 0 and shown at the list's top.
+            Assert.Equal(Enumerable.Range(0, reported.Count), reported);
+            Assert.Equal(Enumerable.Range(0, System.Math.Min(count, 3)), Visible());
+            Drag(count * 100, 30, 30);
+            Engine.Run(2);
+            Assert.Equal(visible, Visible());
+        }
+    }
+
+    [Fact]
     public void ScrollGlidesAfterAFlingUntilHeldOrTurnedOffAndIgnoresOtherButtons()
     {
         MakeScroll();

@@ -251,9 +251,9 @@ namespace UnityEngine.UI
         }
 
         /// <summary>
-        /// Adds rows until their total height passes the viewport. Example: top padding 0, spacing
-        /// 10, height 164, viewport 500 gives 174, 348, 522, so three rows, the last partly
-        /// visible.
+        /// Starts a new chain at the list's top, then adds rows until their total height passes the
+        /// viewport. Example: top padding 0, spacing 10, height 164, viewport 500 gives 174, 348,
+        /// 522, so three rows, the last partly visible.
         /// </summary>
         private void SetItemCount(int _itemCount)
         {
@@ -266,6 +266,9 @@ namespace UnityEngine.UI
                 }
             }
 
+            FirstItem = null;
+            FakeContentPos = Vector2.zero;
+            RealContentPos = new Vector2(RealContentPos.x, 0);
             float height = padding.top;
             for (int i = 0; i < _itemCount; i++)
             {
