@@ -57,7 +57,7 @@ public class BaseEnemyCtrl : MonoBehaviour
         if(transform != null)
         {
             navMeshAgent = this.gameObject.GetComponent<NavMeshAgent>();
-            var desPos = new Vector3((this.transform.position.x - transform.position.x) / 2, transform.position.y, transform.position.z);
+            var desPos = new Vector3((this.transform.position.x + transform.position.x) / 2, transform.position.y, transform.position.z);
             navMeshAgent.destination = desPos;
             navMeshAgent.stoppingDistance = 5;  //NavMeshAgent剩余距离
             navMeshAgent.speed = 5;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Bullet collision handler added by SkillMgr.CreateBullet when a bullet is first instantiated; the
-/// skill type is set only then, so pooled bullets keep their first type.
+/// skill type is set each time the bullet is fired.
 /// </summary>
 public class SkillEvent : MonoBehaviour
 {

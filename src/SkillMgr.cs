@@ -41,9 +41,10 @@ public class SkillMgr : MonoBehaviour
         }
         else
         {
-            // A reused bullet keeps its first skill type; the skillType argument is not applied on
-            // this path.
+            // A reused bullet is shown again and takes the requested skill type.
             bullet = bulletPool.Pop();
+            bullet.SetActive(true);
+            bullet.GetComponent<SkillEvent>().skillType = skillType;
             bullet.transform.position = bornPos;
             bullet.transform.rotation = quaternion;
         }
@@ -64,10 +65,10 @@ public class SkillMgr : MonoBehaviour
 
     public void GCRedundanceBullet(GameObject bullet)
     {
-        // The bullet stays active and in place; only its Rigidbody is put to sleep, and a bullet
-        // pushed twice will be handed out twice.
+        // The bullet sleeps and is hidden, so no further trigger pushes it into the pool twice.
         bulletPool.Push(bullet);
         bullet.GetComponent<Rigidbody>().Sleep();
+        bullet.SetActive(false);
         Debug.Log("回收成功回收成功");
     }
 

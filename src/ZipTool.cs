@@ -55,13 +55,14 @@ public class ZipTool
                     if (Application.platform == RuntimePlatform.Android)
                     {
                         fileName = fileName.Replace('\\', '/');
-                        //如果发现最后一位为"/"，则说明这是文件夹，创建后跳入下次循环
-                        if (fileName.EndsWith("/"))
-                        {
-                            Directory.CreateDirectory(fileName);
-                            continue;
-                        }
                     }
+                    //如果发现最后一位为"/"，则说明这是文件夹，创建后跳入下次循环
+                    if (fileName.EndsWith("/"))
+                    {
+                        Directory.CreateDirectory(fileName);
+                        continue;
+                    }
+                    Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                     fs = File.Create(fileName);
                     int size = 2048 * 20;
                     byte[] data = new byte[size];
@@ -121,11 +122,13 @@ public class ZipTool
     */
     public static void UnpackFiles(string file, string dir)
     {
+        ZipInputStream zipInputStream = null;
+        FileStream fileWriter = null;
         try
         {
             if (!Directory.Exists(dir))
                 Directory.CreateDirectory(dir);
-            ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(file));
+            zipInputStream = new ZipInputStream(File.OpenRead(file));
             ZipEntry zipEntry;
             while ((zipEntry = zipInputStream.GetNextEntry()) != null)
             {
@@ -141,7 +144,7 @@ public class ZipTool
 
                 if (fileName != string.Empty)
                 {
-                    FileStream fileWriter = File.Create(dir + zipEntry.Name);
+                    fileWriter = File.Create(dir + zipEntry.Name);
                     int size = 2048;
                     byte[] data = new byte[2048];
                     while (true)
@@ -160,6 +163,13 @@ public class ZipTool
         catch (System.Exception)
         {
             throw;
+        }
+        finally
+        {
+            if (fileWriter != null)
+                fileWriter.Close();
+            if (zipInputStream != null)
+                zipInputStream.Close();
         }
     }
 

@@ -129,12 +129,16 @@ public class BattleTests : Scene
         player.SendMessage("PlayNormalAtkEffect");
         Assert.Equal(2, Named("Bullet(Clone)").Count);
 
+        // A pooled bullet touched again is not pooled twice: the next two shots are two bullets.
         bullet.SendMessage("OnTriggerEnter", Touching("Wall"));
+        bullet.SendMessage("OnTriggerEnter", Touching("Enemy"));
         Assert.True(body.IsSleeping());
         Assert.Single(Named("HitVFX(Clone)"));
         player.SendMessage("PlayNormalAtkEffect");
         Assert.Equal(2, Named("Bullet(Clone)").Count);
         Assert.False(body.IsSleeping());
+        player.SendMessage("PlayNormalAtkEffect");
+        Assert.Equal(3, Named("Bullet(Clone)").Count);
     }
 
     [Fact]
@@ -144,9 +148,11 @@ public class BattleTests : Scene
         var enemy = monster.GetComponent<BaseEnemyCtrl>();
         var animator = monster.GetComponent<Animator>();
         animator.SetTrigger("Attack");
+        player.transform.position = new Vector3(4, 0, 0);
         enemy.SetAttkTarget(BattleMgr.Instance.GetPlayerTrans());
         var agent = monster.GetComponent<NavMeshAgent>();
-        Assert.Equal(new Vector3(5, 0, 0), agent.destination);
+        // Halfway between the two in x, at the player's y and z.
+        Assert.Equal(new Vector3(7, 0, 0), agent.destination);
         Assert.Equal(5, agent.stoppingDistance);
         Assert.Equal(5, agent.speed);
         Assert.False(animator.GetBool("Attack"));

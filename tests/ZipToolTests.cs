@@ -32,9 +32,10 @@ public class ZipToolTests : Scene
     [Fact]
     public void UnpacksEachFileOfTheZipBytes()
     {
-        Assert.True(ZipTool.UnpakeZip(dir, Zip(null, "a.txt", "b.json")));
+        Assert.True(ZipTool.UnpakeZip(dir, Zip(null, "a.txt", "cfg/", "cfg/b.json", "x/y/c.txt")));
         Assert.Equal("text of a.txt", Read("a.txt"));
-        Assert.Equal("text of b.json", Read("b.json"));
+        Assert.Equal("text of cfg/b.json", Read("cfg/b.json"));
+        Assert.Equal("text of x/y/c.txt", Read("x/y/c.txt"));
     }
 
     [Fact]

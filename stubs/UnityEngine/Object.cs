@@ -108,10 +108,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls the method of that name on every component of this object, private ones included.
+        /// Calls the method of that name on every component of this object, private ones included;
+        /// an inactive object gets no message.
         /// </summary>
         public void SendMessage(string methodName, object value = null)
         {
+            if (!activeInHierarchy) return;
             foreach (var c in components.ToArray())
                 Engine.Call(c, methodName, value);
         }

@@ -894,7 +894,7 @@ namespace UnityEngine.UI
         {
             // Moves the row out of content to content's parent and far off-screen, so the layout
             // group ignores it. Content must have a parent.
-            Item.SetParent(Item.parent.parent, false);
+            Item.SetParent(content.parent, false);
             Item.anchoredPosition = new Vector2(-5000, -5000);
         }
     }
