@@ -3,8 +3,8 @@ using UnityEngine.Events;
 
 public class UnityHelper : MonoBehaviour
 {
-    private System.Action<Collision> ClllisionEnter;
-    private System.Action<Collision> ClllisionStay;
+    private System.Action<Collision> CollisionEnter;
+    private System.Action<Collision> CollisionStay;
     private System.Action<Collision> CollisionExit;
     private System.Action<Collider> TriggerEnter;
     private System.Action<Collider> TriggerStay;
@@ -13,12 +13,12 @@ public class UnityHelper : MonoBehaviour
     // 碰撞进入
     public void RegisterOnCollisionEnter(System.Action<Collision> _action)
     {
-        ClllisionEnter = _action;
+        CollisionEnter = _action;
     }
     // 碰撞驻留效果
     public void RegisterOnCollisionStay(System.Action<Collision> _action)
     {
-        ClllisionStay = _action;
+        CollisionStay = _action;
     }
     // 碰撞退出
     public void RegisterOnCollisionExit(System.Action<Collision> _action)
@@ -27,12 +27,12 @@ public class UnityHelper : MonoBehaviour
     }
     void OnCollisionEnter(Collision collision)
     {
-        ClllisionEnter?.Invoke(collision);
+        CollisionEnter?.Invoke(collision);
     }
 
     void OnCollisionStay(Collision collision)
     {
-        ClllisionStay?.Invoke(collision);
+        CollisionStay?.Invoke(collision);
     }
 
     void OnCollisionExit(Collision collision)
