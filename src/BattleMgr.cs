@@ -22,7 +22,7 @@ public class BattleMgr
     }
 
     private GameObject m_player;
-    private Dictionary<int, GameObject> aliveMsterDic = new Dictionary<int, GameObject>();
+    private Dictionary<int, GameObject> aliveMonsterDic = new Dictionary<int, GameObject>();
     // 添加玩家引用
     public void InitPlayer(GameObject player)
     {
@@ -35,20 +35,20 @@ public class BattleMgr
         BaseEnemyCtrl CtrlComponent = monster.AddComponent<BaseEnemyCtrl>();
         CtrlComponent.modelId = 1;
 
-        if (aliveMsterDic.Count <= 0)
+        if (aliveMonsterDic.Count <= 0)
         {
             CtrlComponent.modelId = 1;
-            aliveMsterDic.Add(CtrlComponent.modelId, monster);
+            aliveMonsterDic.Add(CtrlComponent.modelId, monster);
             return;
         }
         else
         {
             for (int i = 1; i < 100; i++)
             {
-                if (!aliveMsterDic.ContainsKey(i))
+                if (!aliveMonsterDic.ContainsKey(i))
                 {
                     CtrlComponent.modelId = i;
-                    aliveMsterDic.Add(CtrlComponent.modelId, monster);
+                    aliveMonsterDic.Add(CtrlComponent.modelId, monster);
                     return;
                 }
             }
@@ -57,7 +57,7 @@ public class BattleMgr
 
     public Transform GetTargetMonster()
     {
-        foreach(var obj in aliveMsterDic.Values)
+        foreach(var obj in aliveMonsterDic.Values)
         {
             return obj.transform;
         }
@@ -66,7 +66,7 @@ public class BattleMgr
     // 获取缓存怪物列表
     public Dictionary<int, GameObject> GetMonsterDic()
     {
-        return aliveMsterDic;
+        return aliveMonsterDic;
     }
 
     // 获取玩家位置
@@ -80,9 +80,9 @@ public class BattleMgr
     // 怪物死亡后清除缓存
     public void GCMontser(BaseEnemyCtrl monsterObj)
     {
-        if (aliveMsterDic.ContainsKey(monsterObj.modelId))
+        if (aliveMonsterDic.ContainsKey(monsterObj.modelId))
         {
-            aliveMsterDic.Remove(monsterObj.modelId);
+            aliveMonsterDic.Remove(monsterObj.modelId);
         }
     }
 }
