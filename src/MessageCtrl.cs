@@ -93,25 +93,25 @@ public class MessageCtrl
 
         private void RemoveEventListen(IEventLister mono, ushort msgId)
         {
-            MessageNode diMeessageNode = messDic[msgId];
-            if (diMeessageNode != null)
+            MessageNode headNode = messDic[msgId];
+            if (headNode != null)
             {
-                if (diMeessageNode.listen == mono)
+                if (headNode.listen == mono)
                 {
-                    if (diMeessageNode.next == null)
+                    if (headNode.next == null)
                     {
                         messDic.Remove(msgId);
                     }
                     else
                     {
-                        messDic[msgId] = diMeessageNode.next;
-                        diMeessageNode = null;
+                        messDic[msgId] = headNode.next;
+                        headNode = null;
                     }
                 }
                 else
                 {
-                    MessageNode lastNode = diMeessageNode;
-                    MessageNode next = diMeessageNode.next;
+                    MessageNode lastNode = headNode;
+                    MessageNode next = headNode.next;
                     while (next != null && next.listen != mono)
                     {
                         lastNode = next;
