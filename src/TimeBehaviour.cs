@@ -19,15 +19,15 @@ public class TimeBehaviour : MonoBehaviour
     // 初始化
     void Awake()
     {
-        IType lTimeBos = InitJEngine.Appdomain.LoadedTypes["HotUpdateScripts.Frame.Time.HotTimeBehaviour"];
-        HotTimeBehaviourAwake = lTimeBos.GetMethod("Awake", 0);
-        HotTimeBehaviourOnEnable = lTimeBos.GetMethod("OnEnable", 0);
-        HotTimeBehaviourUpdate = lTimeBos.GetMethod("Update", 0);
-        HotTimeBehaviourLateUpdate = lTimeBos.GetMethod("LateUpdate", 0);
-        HotTimeBehaviourFixedUpdate = lTimeBos.GetMethod("FixedUpdate", 0);
-        HotTimeBehaviourOnApplicationFocus = lTimeBos.GetMethod("OnApplicationFocus", 1);
-        HotTimeBehaviourOnApplicationPause = lTimeBos.GetMethod("OnApplicationPause", 1);
-        HotTimeBehaviourOnApplicationQuit = lTimeBos.GetMethod("OnApplicationQuit", 0);
+        IType hotTimeType = InitJEngine.Appdomain.LoadedTypes["HotUpdateScripts.Frame.Time.HotTimeBehaviour"];
+        HotTimeBehaviourAwake = hotTimeType.GetMethod("Awake", 0);
+        HotTimeBehaviourOnEnable = hotTimeType.GetMethod("OnEnable", 0);
+        HotTimeBehaviourUpdate = hotTimeType.GetMethod("Update", 0);
+        HotTimeBehaviourLateUpdate = hotTimeType.GetMethod("LateUpdate", 0);
+        HotTimeBehaviourFixedUpdate = hotTimeType.GetMethod("FixedUpdate", 0);
+        HotTimeBehaviourOnApplicationFocus = hotTimeType.GetMethod("OnApplicationFocus", 1);
+        HotTimeBehaviourOnApplicationPause = hotTimeType.GetMethod("OnApplicationPause", 1);
+        HotTimeBehaviourOnApplicationQuit = hotTimeType.GetMethod("OnApplicationQuit", 0);
 
         TimeMgr.Instance.Awake();
         InitJEngine.Appdomain.Invoke(HotTimeBehaviourAwake, _param0, null);
