@@ -71,14 +71,14 @@ namespace Utils.Time
             int coun = Instance._mgr.Count;
             for (int i = 0; i < coun; i++)
             {
-                TimeEvent achivveEvent = (TimeEvent)Instance._mgr[i];
-                if (achivveEvent.Type != TimeState.InterTimer) continue;
-                while (achivveEvent.Next != null)
+                TimeEvent interEvent = (TimeEvent)Instance._mgr[i];
+                if (interEvent.Type != TimeState.InterTimer) continue;
+                while (interEvent.Next != null)
                 {
-                    achivveEvent = (TimeEvent)achivveEvent.Next;
+                    interEvent = (TimeEvent)interEvent.Next;
                 }
                 TimeEvent timeEvent = new TimeEvent(callback, TimeState.InterTimer, interTime, loop);
-                achivveEvent.Next = timeEvent;
+                interEvent.Next = timeEvent;
                 return timeEvent;
             }
             TimeEvent idleNewEvent = new TimeEvent(callback, TimeState.InterTimer, interTime, loop);
@@ -173,7 +173,7 @@ namespace Utils.Time
                         }
                         else if (index > Number)
                         {
-                            int resetTime =  80;
+                            int resetTime = Number * Interval;
                             ((TimeEvent) Event).LastTime += resetTime;
                             if (Event.Back != null) {
                                 Event.Back(0, resetTime);
@@ -210,17 +210,17 @@ namespace Utils.Time
                         int alpha = (int) (linerTime / Interval);
 
                         ((TimeEvent) Event).SumIndex += alpha;
-                        int addtion = alpha * Interval;
-                        ((TimeEvent) Event).LastTime = ((TimeEvent) Event).LastTime + addtion;
+                        int addition = alpha * Interval;
+                        ((TimeEvent) Event).LastTime = ((TimeEvent) Event).LastTime + addition;
                         if (Event.Back != null)
                         {
-                            Event.Back(addtion, 0);
+                            Event.Back(addition, 0);
                         }
 
                         while (Event.Next != null)
                         {
                             if(Event.Next.Back!=null)
-                                Event.Next.Back(addtion, 0);
+                                Event.Next.Back(addition, 0);
                             Event = Event.Next;
                         }
 
