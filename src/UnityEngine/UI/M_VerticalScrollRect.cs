@@ -493,10 +493,10 @@ namespace UnityEngine.UI
         /// </summary>
         /// <param name="fakePosition"></param>
         ///  fakePosition 负数 , 就是一直往 上 偏移， 而 RealPosition 就是 规范的 一直都是小于 0 的数。
-        ///  RealPosition + AllOffest = fakePosition ;
+        ///  RealPosition + AllOffset = fakePosition ;
         private void SetContentAnchoredPosition(Vector2 fakePosition)
         {
-            RealContentPos = new Vector2(RealContentPos.x, fakePosition.y - ContentAllOffest());
+            RealContentPos = new Vector2(RealContentPos.x, fakePosition.y - ContentAllOffset());
         }
 
         private Vector2 RealContentPos
@@ -585,7 +585,7 @@ namespace UnityEngine.UI
             var item = EndItem;
             item.Reset();
 
-            RemoeEnd();
+            UnlinkEnd();
             DisposeItem(item);
         }
 
@@ -603,7 +603,7 @@ namespace UnityEngine.UI
         /// Unlinks the tail node. It reads preItem.Next.Next, so the chain must hold at least two
         /// rows.
         /// </summary>
-        private void RemoeEnd()
+        private void UnlinkEnd()
         {
             var i = 0;
             if (FirstItem != null)
@@ -696,7 +696,7 @@ namespace UnityEngine.UI
 
         #region  精简的 属性和方法
 
-        private float ContentAllOffest()
+        private float ContentAllOffset()
         {
             // Example: FirstItem.dataIndex 3, ItemHeight 164, Spacing 10 gives 522. A fake y of
             // 600 gives a real y of 78.
