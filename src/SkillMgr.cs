@@ -56,10 +56,10 @@ public class SkillMgr : MonoBehaviour
         rig.WakeUp();
     }
 
-    public void PlayerNormalVFX(Transform traget)
+    public void PlayerNormalVFX(Transform target)
     {
         // Each hit creates a new effect object; hitVFXPool is not used here.
-        GameObject.Instantiate(hitVFX, traget.position, Quaternion.identity);
+        GameObject.Instantiate(hitVFX, target.position, Quaternion.identity);
     }
 
 

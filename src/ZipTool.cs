@@ -146,7 +146,7 @@ public class ZipTool
                 {
                     fileWriter = File.Create(dir + zipEntry.Name);
                     int size = 2048;
-                    byte[] data = new byte[2048];
+                    byte[] data = new byte[size];
                     while (true)
                     {
                         size = zipInputStream.Read(data, 0, data.Length);
