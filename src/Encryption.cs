@@ -32,8 +32,8 @@ public static class Encryption
         rDel.Mode = CipherMode.ECB;
         rDel.Padding = PaddingMode.PKCS7;
         ICryptoTransform cTransform = rDel.CreateDecryptor();
-        byte[] toEncryptArray = Convert.FromBase64String(_str);
-        byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+        byte[] toDecryptArray = Convert.FromBase64String(_str);
+        byte[] resultArray = cTransform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
         _str = Encoding.UTF8.GetString(resultArray, 0, resultArray.Length);
         return _str;
     }

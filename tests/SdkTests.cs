@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 8: the SDK's core start, real-name check and ads. The SDK singletons outlive a test and
+/// The SDK's core start, real-name check and ads. The SDK singletons outlive a test and
 /// gather listeners on each InitSDK, so each test starts them itself and reads only its own log.
 /// </summary>
 public class SdkTests : Scene
